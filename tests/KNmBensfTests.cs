@@ -281,7 +281,7 @@ namespace KNmBensfBD.Tests
 		}
 
 		[Fact]
-		public void AS_GetRecords_se_reconecta_tras_reiniciar_el_servidor()
+		public void AS_GetRecords_se_reconecta_tras_reiniciar_el_servidor_y_ProgramLogin_en_la_sesion_perdida_devuelve_1()
 		{
 			using (Servidor propio = new Servidor())
 			using (KNmBensf kactus = Conectar(propio))
@@ -292,6 +292,13 @@ namespace KNmBensfBD.Tests
 				object parameters = new object[] { "b" };
 				object ownerData = null;
 				Assert.Equal("a\nb", kactus.AS_GetRecords("", -1, out recsOut, 0, "select 'a' union select ?", ref parameters, ref ownerData));
+
+				propio.Dispose();
+				propio.Iniciar();
+				object dataOut;
+				string error;
+				Assert.Equal(1, kactus.ProgramLogin(new object[] { "NMBENSF" }, out dataOut, out error));
+				Assert.NotEmpty(error);
 			}
 		}
 	}

@@ -367,13 +367,13 @@ namespace KNmBensfBD
 			{
 				p_data_out = ((object) (0));
 				p_txtError = e.Message;
-				return 0;
+				return 1;
 			}
 			catch (System.TimeoutException e)
 			{
 				p_data_out = ((object) (0));
 				p_txtError = e.Message;
-				return 0;
+				return 1;
 			}
 			catch (System.Exception e)
 			{
