@@ -14,7 +14,7 @@ namespace KactusAppServer
 		{
 			string address = "net.tcp://127.0.0.1:" + (args.Length > 0 ? args[0] : "8523") + "/" + (args.Length > 1 ? args[1] : "Kactus");
 			System.ServiceModel.ServiceHost host = new System.ServiceModel.ServiceHost(typeof(AppServer));
-			host.AddServiceEndpoint(typeof(KNmBensfBD.ServiceReference.IAppServerContract), new System.ServiceModel.NetTcpBinding(System.ServiceModel.SecurityMode.None), address);
+			host.AddServiceEndpoint(typeof(KNmBensfBD.ServiceReference.IAppServerContract), new System.ServiceModel.NetTcpBinding(System.ServiceModel.SecurityMode.Transport), address);
 			host.Open();
 			System.Console.WriteLine("Servidor de aplicaciones escuchando en " + address);
 			System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);

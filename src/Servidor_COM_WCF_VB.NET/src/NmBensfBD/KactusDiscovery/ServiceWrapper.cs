@@ -15,7 +15,7 @@ namespace KactusDiscovery
 		/// <param name="solution">Solución, último segmento de la dirección, ej. Kactus</param>
 		public ServiceWrapper(string endPoint, string solution)
 		{
-			System.ServiceModel.NetTcpBinding binding = new System.ServiceModel.NetTcpBinding(System.ServiceModel.SecurityMode.None);
+			System.ServiceModel.NetTcpBinding binding = new System.ServiceModel.NetTcpBinding(System.ServiceModel.SecurityMode.Transport);
 			System.ServiceModel.EndpointAddress address = new System.ServiceModel.EndpointAddress(endPoint + "/" + solution);
 			this.channel = new System.ServiceModel.ChannelFactory<T>(binding, address).CreateChannel();
 		}
