@@ -21,8 +21,8 @@ namespace KNmBensfBD
 		private string g_Txterror;
 		
 
-		private string g_valueA;
-		private string g_valueB;
+		private string g_endPoint;
+		private string g_solution;
 
 		/// <summary>
 		/// Constructor de la Clase
@@ -34,7 +34,7 @@ namespace KNmBensfBD
 		private void InicializaServer()
 		{
 			
-			this.Set_Appserver(g_valueA, g_valueB);
+			this.Set_Appserver(g_endPoint, g_solution);
 			
 			if (this.ProgramLogin(g_data_in, out g_data_out, out g_Txterror) == 1)
 			{
@@ -616,13 +616,13 @@ namespace KNmBensfBD
 		/// <summary>
 		/// Método para cambiar la URL del Servidor de Modo Dinámico
 		/// </summary>
-		/// <param name="valueA">endPoint</param>
-		/// <param name="valueB">solution</param>
-		public void Set_Appserver(string valueA, string valueB)
+		/// <param name="endPoint">Dirección del servidor</param>
+		/// <param name="solution">Solución</param>
+		public void Set_Appserver(string endPoint, string solution)
 		{		
-    		this.g_valueA = valueA;
-    		this.g_valueB = valueB;
-    		this.com = new KactusDiscovery.ServiceWrapper<ServiceReference.IAppServerContract>(valueA, valueB).Channel;
+    		this.g_endPoint = endPoint;
+    		this.g_solution = solution;
+    		this.com = new KactusDiscovery.ServiceWrapper<ServiceReference.IAppServerContract>(endPoint, solution).Channel;
 		}
 		
 		private void OnChannelFaulted(object sender, System.EventArgs e)
@@ -654,10 +654,10 @@ namespace KNmBensfBD
 		/// <summary>
 		/// Método para cambiar la URL del Servidor de Modo Dinámico
 		/// </summary>
-		/// <param name="valueA">endPoint</param>
-		/// <param name="valueB">solution</param>
+		/// <param name="endPoint">Dirección del servidor</param>
+		/// <param name="solution">Solución</param>
 		
-		void Set_Appserver(string valueA, string valueB);
+		void Set_Appserver(string endPoint, string solution);
 		/// <summary>
 		/// Inicializa un programa y devuelve al cliente los parámetros del programa Selecionado
 		/// </summary>
