@@ -56,7 +56,7 @@ namespace KNmBensfBD
 			
 			try
 			{
-				object rdo = ((object) (this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData)));
+				object rdo = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
 				if ((rdo == null))
 				{
 					return System.DBNull.Value;
@@ -73,7 +73,7 @@ namespace KNmBensfBD
 			catch(System.ServiceModel.CommunicationException)
 			{
 				this.InicializaServer();
-				object rdo = ((object) (this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData)));
+				object rdo = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
 				if ((rdo == null))
 				{
 					return System.DBNull.Value;
@@ -86,7 +86,7 @@ namespace KNmBensfBD
 			catch(System.TimeoutException)
 			{
 				this.InicializaServer();
-				object rdo = ((object) (this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData)));
+				object rdo = this.com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
 				if ((rdo == null))
 				{
 					return System.DBNull.Value;
@@ -356,7 +356,7 @@ namespace KNmBensfBD
 				object[] pdataIN = ((object[]) (p_data_in));
 				object[] DataOUT;
 				int rdo = this.com.ProgramLogin(pdataIN, out DataOUT, out p_txtError);
-				p_data_out = ((object) (DataOUT));
+				p_data_out = DataOUT;
 				return rdo;
 			}
 			catch (System.ServiceModel.FaultException e)
@@ -365,13 +365,13 @@ namespace KNmBensfBD
 			}
 			catch (System.ServiceModel.CommunicationException e)
 			{
-				p_data_out = ((object) (0));
+				p_data_out = 0;
 				p_txtError = e.Message;
 				return 1;
 			}
 			catch (System.TimeoutException e)
 			{
-				p_data_out = ((object) (0));
+				p_data_out = 0;
 				p_txtError = e.Message;
 				return 1;
 			}
@@ -400,7 +400,7 @@ namespace KNmBensfBD
 			{
 				object[] DataOUT;
 				int rdo = com.Generic(lDataIN, out DataOUT);
-				pDataOUT = ((object) (DataOUT));
+				pDataOUT = DataOUT;
 				return rdo;
 			}
 			catch(System.ServiceModel.FaultException e)
@@ -493,7 +493,7 @@ namespace KNmBensfBD
 					pStTipUsua, 
 					pStCodUsua, 
 					out DataOUT);
-				pDataOUT = ((object) (DataOUT));
+				pDataOUT = DataOUT;
 			}
 			catch(System.ServiceModel.FaultException e)
 			{
@@ -518,8 +518,7 @@ namespace KNmBensfBD
 			try
 			{
 				object[] lArrIN = ((object[]) (pDataIN));
-				int rdo = com.GenerarRMT(lArrIN);
-				return rdo;
+				return com.GenerarRMT(lArrIN);
 			}
 			catch(System.ServiceModel.FaultException e)
 			{
@@ -579,8 +578,8 @@ namespace KNmBensfBD
 			{
 				object[] DataIN = ((object[]) (pDataIN));
 				object[] DataOUT;
-				int rdo = this.com.EjecutarSQL(DataIN, out DataOUT, out pStError); ;
-				pDataOUT = ((object) (DataOUT));
+				int rdo = this.com.EjecutarSQL(DataIN, out DataOUT, out pStError);
+				pDataOUT = DataOUT;
 				return rdo;
 			}
 			catch(System.ServiceModel.FaultException e)
@@ -592,8 +591,8 @@ namespace KNmBensfBD
 				InicializaServer();
 				object[] DataIN = ((object[]) (pDataIN));
 				object[] DataOUT;
-				int rdo = this.com.EjecutarSQL(DataIN, out DataOUT, out pStError); ;
-				pDataOUT = ((object) (DataOUT));
+				int rdo = this.com.EjecutarSQL(DataIN, out DataOUT, out pStError);
+				pDataOUT = DataOUT;
 				return rdo;
 			}
 			catch (System.TimeoutException)
@@ -601,8 +600,8 @@ namespace KNmBensfBD
 				InicializaServer();
 				object[] DataIN = ((object[]) (pDataIN));
 				object[] DataOUT;
-				int rdo = this.com.EjecutarSQL(DataIN, out DataOUT, out pStError); ;
-				pDataOUT = ((object) (DataOUT));
+				int rdo = this.com.EjecutarSQL(DataIN, out DataOUT, out pStError);
+				pDataOUT = DataOUT;
 				return rdo;
 			}
 			catch(System.Exception e)
@@ -640,7 +639,7 @@ namespace KNmBensfBD
 				}
 				else
 				{
-					((System.ServiceModel.ICommunicationObject)(((System.ServiceModel.IClientChannel)(this.com)))).Close();
+					((System.ServiceModel.IClientChannel)(this.com)).Close();
 				}
 			}
 		}
